@@ -8,7 +8,7 @@ public class SabunKopuk : MonoBehaviour {
 void Start(){
 		ilkyer=transform.position;
 		Atmanokta=GameObject.Find("AtmaNoktasi");
-		// The first child's name decides the bonus: "dinamit" or "kartop".
+		// The first child's name decides the bonus: "dinamit", "kartop" or "yildiz".
 		GameObject child=gameObject.transform.GetChild(0).gameObject;
 		Childismi=child.name;
 	}
@@ -38,6 +38,9 @@ void Start(){
 		}
 		if (Childismi=="kartop"){
 			atmaok.Makineli=true;
+		}
+		if (Childismi=="yildiz"){
+			KontrolerSc.ToplamYildiz++;
 		}
 		gameObject.AddComponent<FadeBuyut>().Hiz=4;
 

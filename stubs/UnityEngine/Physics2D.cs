@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: minimal 2D physics. Bodies move by their velocity and gravity,
 // colliders are axis-aligned boxes, there is no rotation. A body that ends a step inside a solid
-// collider with no body is pushed out along the shorter axis; two solid bodies that start to touch
+// collider with no body is pushed out along the axis it came in by (the shorter one when it was
+// already inside on both) and loses its velocity on that axis; two solid bodies that start to touch
 // swap velocities; a pair that starts to overlap gets OnCollisionEnter2D or OnTriggerEnter2D.
 using System;
 using System.Collections.Generic;
@@ -110,10 +111,12 @@ namespace UnityEngine
         {
             var colliders = Colliders();
             var bodies = colliders.Select(c => c.GetComponent<Rigidbody2D>()).Where(b => b != null && !b.isKinematic).Distinct().ToList();
+            var moved = new Dictionary<Rigidbody2D, Vector2>();
             foreach (var b in bodies)
             {
                 b.velocity = new Vector2(b.velocity.x + gravity.x * dt, b.velocity.y + gravity.y * dt);
-                b.transform.position += (Vector3)(b.velocity * dt);
+                moved[b] = b.velocity * dt;
+                b.transform.position += (Vector3)moved[b];
             }
 
             // A pair counts as touching a little before it overlaps, so a body resting on the
@@ -156,9 +159,11 @@ namespace UnityEngine
                     Bounds cb = c.bounds, wb = wall.bounds;
                     var o = Overlap(cb, wb);
                     if (o.x <= 0 || o.y <= 0) continue;
+                    // Out along the axis it came in by, or the shorter one when it was inside on both.
                     var body = c.GetComponent<Rigidbody2D>();
                     var p = c.transform.position;
-                    if (o.x < o.y)
+                    var before = Overlap(new Bounds(cb.center - (Vector3)moved[body], cb.size), wb);
+                    if (before.y > 1e-4f && (before.x <= 1e-4f || o.x < o.y))
                     {
                         p.x += cb.center.x < wb.center.x ? -o.x : o.x;
                         body.velocity = new Vector2(0, body.velocity.y);
