@@ -21,7 +21,7 @@ public static class Sahneler
         Host.RegisterLayer(12, "Hareketli");
         rakamlar = Enumerable.Range(0, 10).Select(i => new Sprite(i.ToString(), 40, 60)).ToArray();
         foreach (var r in rakamlar) Host.RegisterAsset("Sayilar/" + r.name, r);
-        foreach (var (parca, en, boy) in new[] { ("menu_solalt", 32, 32), ("menu_sagalt", 32, 32), ("menu_solust", 32, 32), ("menu_sagust", 32, 32),
+        foreach (var (parca, en, boy) in new[] { ("menu_solalt", 32, 16), ("menu_sagalt", 32, 16), ("menu_solust", 32, 16), ("menu_sagust", 32, 16),
                                                  ("menu_alt", 1, 32), ("menu_ust", 1, 32), ("menu_sol", 32, 1), ("menu_sag", 32, 1) })
             Host.RegisterAsset("menu/" + parca, new Sprite(parca, en, boy));
         var iz = Nesne("trailer", 0, 0, null, 16);
@@ -237,7 +237,7 @@ public static class Sahneler
         kutu.tag = "Hareketli";
         kutu.layer = 12;
 
-        foreach (var (bonus, aci) in new[] { ("yildiz", 40), ("yildiz", 55), ("yildiz", 70), ("dinamit", 85), ("kartop", 100) })
+        foreach (var (bonus, aci) in new[] { ("yildiz", 40), ("yildiz", 55), ("yildiz", 70), ("dinamit", 95), ("kartop", 115) })
         {
             float r = aci / Mathf.Rad2Deg;
             var kopuk = Kutu(Nesne("SabunKopuk", -6 + 4 * Mathf.Cos(r), -2 + 4 * Mathf.Sin(r), null, 60), true);
@@ -245,8 +245,8 @@ public static class Sahneler
             kopuk.AddComponent<SabunKopuk>();
         }
 
-        var buz = Kutu(Nesne("CatlakBuz", -1.3f, -0.3f, null, 80), true);
-        for (int i = 0; i < 4; i++) Govde(Nesne("parca", -1.5f + i % 2 * 0.4f, -0.5f + i / 2 * 0.4f, buz, 40), true);
+        var buz = Kutu(Nesne("CatlakBuz", -1.3f, -0.6f, null, 80), true);
+        for (int i = 0; i < 4; i++) Govde(Nesne("parca", -1.5f + i % 2 * 0.4f, -0.8f + i / 2 * 0.4f, buz, 40), true);
         buz.AddComponent<CatlakBuz>();
         Kutu(Nesne("Lastik", -0.4f, 1.3f, null, 100, 30), true).AddComponent<Lastik>();
 
