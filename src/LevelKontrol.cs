@@ -59,6 +59,14 @@ public class LevelKontrol : MonoBehaviour {
 		asset.SetActive(false);
 	}
 	
+	void Start(){
+		// The buttons are made in Awake; the stars saved for each level are added up here.
+		for(int say=1;say<=ToplamLevel;say++){
+			YildizArtir(PlayerPrefs.GetInt("level"+say+"star"));
+		}
+		SandikGoster();
+	}
+	
 	public void YildizArtir(int Say){
 		Tumyildizlar+=Say;
 	}
@@ -66,9 +74,9 @@ public class LevelKontrol : MonoBehaviour {
 		int Tam50yegeldi=PlayerPrefs.GetInt("Tam50yegeldi");
 		if(Tam50yegeldi==1){
 			
-			// Below 139 stars the "yildizlar" object is hidden; otherwise the total is saved. The
+			// Below 140 stars the "yildizlar" object is hidden; otherwise the total is saved. The
 			// counter shows the total out of 140.
-			if(Tumyildizlar<139){
+			if(Tumyildizlar<140){
 				GameObject goYild = GameObject.Find("yildizlar");
 				goYild.SetActive(false);
 			}else{
