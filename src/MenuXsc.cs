@@ -39,7 +39,7 @@ public class MenuXsc : MonoBehaviour {
 
         // Each corner sits beyond the panel bounds, offset by its own half size.
         Vector2 Sol_Alt = new Vector2(
-            centre.x - renderer.bounds.extents.x - Objeler["menu_solalt"].renderer.bounds.extents.y,
+            centre.x - renderer.bounds.extents.x - Objeler["menu_solalt"].renderer.bounds.extents.x,
             centre.y - renderer.bounds.extents.y - Objeler["menu_solalt"].renderer.bounds.extents.y);
         Objeler["menu_solalt"].transform.position = Sol_Alt;
 
