@@ -143,7 +143,8 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(string typeName) =>
-            AddComponent(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetTypes().FirstOrDefault(t => t.Name == typeName && typeof(Component).IsAssignableFrom(t))).First(t => t != null));
+            AddComponent(AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a => a.GetExportedTypes())
+                .First(t => t.Name == typeName && typeof(Component).IsAssignableFrom(t)));
         Component AddComponent(Type type)
         {
             var c = Attach((Component)Activator.CreateInstance(type));
