@@ -10,11 +10,7 @@ namespace UnityEngine
         public static string loadedLevelName { get; internal set; }
 
         /// <summary>The scene is built at the end of the frame; an unknown name loads nothing.</summary>
-        public static void LoadLevel(string name)
-        {
-            if (Host.scenes.Any(s => s.name == name)) Host.nextScene = name;
-            else Debug.LogError("Scene '" + name + "' is not in the build list");
-        }
+        public static void LoadLevel(string name) => Host.nextScene = name;
 
         public static void LoadLevel(int index) => LoadLevel(Host.scenes[index].name);
 
