@@ -66,12 +66,7 @@ public static class Sahneler
         return Kutu(go, tetik);
     }
 
-    static GameObject Zemin(float x, float y, int en, int boy)
-    {
-        var zemin = Kutu(Nesne("zemin", x, y, null, en, boy));
-        zemin.layer = 9;
-        return zemin;
-    }
+    static void Zemin(float x, float y, int en, int boy) => Kutu(Nesne("zemin", x, y, null, en, boy)).layer = 9;
 
     /// <summary>A button: a PauseSc with a collider, and its picture as first child.</summary>
     static GameObject Dugme(string isim, float x, float y, GameObject ust, params string[] resimler)
@@ -103,7 +98,7 @@ public static class Sahneler
     static GameObject Kontroller()
     {
         var k = Nesne("Kontroller", 0, 0);
-        k.AddComponent<KontrolerSc>().Sesler = new[] { "patlama", "kopuk", "atis", "kazandi", "kaybetti", "vurus" }.Select(s => new AudioClip(s)).ToArray();
+        k.AddComponent<KontrolerSc>().Sesler = new[] { "patlama", "kopuk", "ses2", "kazandi", "kaybetti", "vurus" }.Select(s => new AudioClip(s)).ToArray();
         k.AddComponent<AudioSource>().clip = new AudioClip("muzik");
 
         var acilis = Nesne("OpenMenu", 0, 0, k);
