@@ -110,7 +110,8 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             var colliders = Colliders();
-            var bodies = colliders.Select(c => c.GetComponent<Rigidbody2D>()).Where(b => b != null && !b.isKinematic).Distinct().ToList();
+            var bodyOf = colliders.ToDictionary(c => c, c => c.GetComponent<Rigidbody2D>());
+            var bodies = bodyOf.Values.Where(b => b != null && !b.isKinematic).Distinct().ToList();
             var moved = new Dictionary<Rigidbody2D, Vector2>();
             foreach (var b in bodies)
             {
@@ -127,7 +128,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     var pair = (colliders[i], colliders[j]);
-                    if (colliders[i].GetComponent<Rigidbody2D>() == null && colliders[j].GetComponent<Rigidbody2D>() == null) continue;
+                    if (bodyOf[colliders[i]] == null && bodyOf[colliders[j]] == null) continue;
                     var o = Overlap(colliders[i].bounds, colliders[j].bounds);
                     if (o.x < -0.01f || o.y < -0.01f) continue;
                     now.Add(pair);
@@ -146,13 +147,13 @@ namespace UnityEngine
                 }
                 Host.SendToObject(a.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject });
                 Host.SendToObject(b.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject });
-                Rigidbody2D ra = a.GetComponent<Rigidbody2D>(), rb = b.GetComponent<Rigidbody2D>();
+                Rigidbody2D ra = bodyOf[a], rb = bodyOf[b];
                 if (ra != null && rb != null && !ra.isKinematic && !rb.isKinematic)
                     (ra.velocity, rb.velocity) = (rb.velocity, ra.velocity);
             }
 
-            var walls = colliders.Where(c => !c.isTrigger && c.GetComponent<Rigidbody2D>() == null).ToList();
-            foreach (var c in colliders.Where(c => !c.isTrigger && bodies.Contains(c.GetComponent<Rigidbody2D>())))
+            var walls = colliders.Where(c => !c.isTrigger && bodyOf[c] == null).ToList();
+            foreach (var c in colliders.Where(c => !c.isTrigger && bodies.Contains(bodyOf[c])))
                 foreach (var wall in walls)
                 {
                     if (!c.gameObject.activeInHierarchy || !wall.gameObject.activeInHierarchy) continue;
@@ -160,7 +161,7 @@ namespace UnityEngine
                     var o = Overlap(cb, wb);
                     if (o.x <= 0 || o.y <= 0) continue;
                     // Out along the axis it came in by, or the shorter one when it was inside on both.
-                    var body = c.GetComponent<Rigidbody2D>();
+                    var body = bodyOf[c];
                     var p = c.transform.position;
                     var before = Overlap(new Bounds(cb.center - (Vector3)moved[body], cb.size), wb);
                     if (before.y > 1e-4f && (before.x <= 1e-4f || o.x < o.y))
