@@ -2,8 +2,7 @@ using UnityEngine;
 
 public class KontrolerSc : MonoBehaviour {
 	/// <summary>
-	/// These statics outlive scene loads. Start resets ToplamYildiz, but sets GamePaused only on
-	/// the non-"ilkLevel" path.
+	/// These statics outlive scene loads, so Start resets ToplamYildiz and GamePaused.
 	/// </summary>
 	public static bool GamePaused;
 	public static bool SesAcik=true;
@@ -93,6 +92,7 @@ public class KontrolerSc : MonoBehaviour {
 		MenuAcik=true;
 		PauseMenu.SetActive(true);
 		GamePaused=true;
+		Time.timeScale=0;
 		Vector3 menupos=Camera.main.transform.position;
 		menupos.z=0;
 		PauseMenu.transform.position=menupos;
@@ -155,6 +155,7 @@ public class KontrolerSc : MonoBehaviour {
 		// OpenMenu showing.
 		if(level=="ilkLevel"){
 			OpenMenu.SetActive(false);
+			GamePaused=false;
 		}else{
 			GamePaused=true;
 		}

@@ -6,8 +6,8 @@ public class UcakSc : MonoBehaviour {
 	public GameObject Nuke;
 
 	void OnMouseDown () {
-		// One nuke at a time; NukeSc clears Bombaladi when it blows.
-		if(Bombaladi)return;
+		// One nuke at a time, and none while paused; NukeSc clears Bombaladi when it blows.
+		if(Bombaladi||KontrolerSc.GamePaused)return;
 		Bombaladi=true;
 		GameObject nuke=Instantiate(Nuke) as GameObject;
 		nuke.SetActive(true);

@@ -109,6 +109,9 @@ public class MenuTest : Sahne
         Assert.DoesNotContain(Host.Objects, g => g.name.StartsWith("t_"));
         Assert.Equal("", Yazi("LevelSay"));
         Assert.False(KontrolerSc.GamePaused);
+        Komut("key Escape", "click -8 2.5");
+        At(40);
+        Assert.Equal("4", Yazi("KotuSay"));
     }
 
     [Fact]
@@ -130,6 +133,7 @@ public class MenuTest : Sahne
         Komut("key Escape");
         Assert.Equal(Vector3.zero, Bul("PauseMenu").transform.position);
         Assert.True(KontrolerSc.GamePaused);
+        Assert.Equal(0, Time.timeScale);
         Komut("click 0 1");
         Assert.Null(Bul("PauseMenu"));
         Komut("click 8 4.1");

@@ -192,8 +192,9 @@ public class SeviyeTest : Sahne
     [Fact]
     public void UcakBirNukeAtar()
     {
-        Oyna();
-        Komut("click 2 4.2", "click 2 4.2");
+        Komut("load level3", "click 2 4.2");
+        Assert.DoesNotContain(Host.Objects, g => g.name == "Nuke(Clone)");
+        Komut("click 0 -1", "click 2 4.2", "click 2 4.2");
         Assert.Single(Host.Objects, g => g.name == "Nuke(Clone)");
         Assert.True(Bekle(() => Bul("Kotu").rigidbody2D.velocity.x > 10, 2));
         Assert.NotNull(Bul("Patlama"));
