@@ -1,8 +1,9 @@
 // Stand-in for the Unity engine: minimal 2D physics. Bodies move by their velocity and gravity,
 // colliders are axis-aligned boxes, there is no rotation. A body that ends a step inside a solid
 // collider with no body is pushed out along the axis it came in by (the shorter one when it was
-// already inside on both) and loses its velocity on that axis; two solid bodies that start to touch
-// swap velocities; a pair that starts to overlap gets OnCollisionEnter2D or OnTriggerEnter2D.
+// already inside on both) and loses the part of its velocity that points into it; two solid bodies
+// that start to touch swap velocities; a pair that starts to overlap gets OnCollisionEnter2D or
+// OnTriggerEnter2D.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -164,15 +165,19 @@ namespace UnityEngine
                     var body = bodyOf[c];
                     var p = c.transform.position;
                     var before = Overlap(new Bounds(cb.center - (Vector3)moved[body], cb.size), wb);
+                    // Only the speed into the wall goes; a body already moving away keeps it.
+                    var v = body.velocity;
                     if (before.y > 1e-4f && (before.x <= 1e-4f || o.x < o.y))
                     {
-                        p.x += cb.center.x < wb.center.x ? -o.x : o.x;
-                        body.velocity = new Vector2(0, body.velocity.y);
+                        bool left = cb.center.x < wb.center.x;
+                        p.x += left ? -o.x : o.x;
+                        body.velocity = new Vector2(left ? Math.Min(v.x, 0) : Math.Max(v.x, 0), v.y);
                     }
                     else
                     {
-                        p.y += cb.center.y < wb.center.y ? -o.y : o.y;
-                        body.velocity = new Vector2(body.velocity.x, 0);
+                        bool below = cb.center.y < wb.center.y;
+                        p.y += below ? -o.y : o.y;
+                        body.velocity = new Vector2(v.x, below ? Math.Min(v.y, 0) : Math.Max(v.y, 0));
                     }
                     c.transform.position = p;
                 }
