@@ -21,7 +21,7 @@ public static class Program
 
     static float Sayi(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
-    /// <summary>Plays one command: click, drag, touch, key, wait, load or show.</summary>
+    /// <summary>Plays one command: click, drag, swipe, touch, key, wait, load or show.</summary>
     public static void Komut(string satir)
     {
         var p = satir.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -37,15 +37,18 @@ public static class Program
                     Host.RunFrames(1);
                     break;
                 case "drag":
+                case "swipe":
                     Vector3 a = Ekran(p[1], p[2]), b = Ekran(p[3], p[4]);
-                    Host.MouseDown(a);
+                    bool fare = p[0] == "drag";
+                    if (fare) Host.MouseDown(a); else Host.TouchDown(a);
                     Host.RunFrames(1);
                     for (int i = 1; i <= 5; i++)
                     {
-                        Host.MouseMove(Vector3.Lerp(a, b, i / 5f));
+                        var ara = Vector3.Lerp(a, b, i / 5f);
+                        if (fare) Host.MouseMove(ara); else Host.TouchMove(ara);
                         Host.RunFrames(1);
                     }
-                    Host.MouseUp();
+                    if (fare) Host.MouseUp(); else Host.TouchUp();
                     Host.RunFrames(1);
                     break;
                 case "touch":
@@ -75,19 +78,33 @@ public static class Program
         }
         catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
         {
-            Console.WriteLine("Cannot read: " + satir + " (commands: click X Y, drag X1 Y1 X2 Y2, touch X Y [SECONDS], key NAME, wait SECONDS, load SCENE, show)");
+            Console.WriteLine("Cannot read: " + satir + " (commands: click X Y, drag X1 Y1 X2 Y2, swipe X1 Y1 X2 Y2, touch X Y [SECONDS], key NAME, wait SECONDS, load SCENE, show)");
         }
     }
 
-    /// <summary>Each active object's path and position, and each GUIText's text.</summary>
+    /// <summary>Each active object's path and position, its scale, turn, sprite, colour and animator
+    /// where they are not plain, and each GUIText's text; then the gizmos, as the editor's scene view
+    /// draws them with every object selected.</summary>
     static void Goster()
     {
-        foreach (var go in Host.Objects.Where(g => g.activeInHierarchy))
+        var etkin = Host.Objects.Where(g => g.activeInHierarchy).ToList();
+        foreach (var go in etkin)
         {
             string yol = go.name;
             for (var t = go.transform.parent; t != null; t = t.parent) yol = t.name + "/" + yol;
-            var yazi = go.GetComponent<GUIText>();
-            Console.WriteLine(yol + " " + go.transform.position + (yazi != null ? " \"" + yazi.text + "\"" : ""));
+            var (tr, sr, anim, yazi) = (go.transform, go.GetComponent<SpriteRenderer>(), go.GetComponent<Animator>(), go.GetComponent<GUIText>());
+            string satir = yol + " " + tr.position;
+            if (!tr.localScale.Equals(Vector3.one)) satir += " scale " + tr.localScale;
+            if (tr.localAngle != 0) satir += " turn " + tr.localAngle.ToString("0.0", CultureInfo.InvariantCulture);
+            if (sr != null && sr.sprite != null && sr.sprite.name != go.name) satir += " sprite " + sr.sprite.name;
+            if (sr != null && !sr.color.Equals(Color.white)) satir += " colour " + sr.color;
+            if (anim != null) satir += " animator speed " + anim.speed.ToString("0.00", CultureInfo.InvariantCulture) + string.Concat(anim.parameters.Select(k => " " + k.Key + "=" + k.Value));
+            Console.WriteLine(satir + (yazi != null ? " \"" + yazi.text + "\"" : ""));
+        }
+        foreach (var go in etkin)
+        {
+            Host.SendToObject(go, "OnDrawGizmos");
+            Host.SendToObject(go, "OnDrawGizmosSelected");
         }
     }
 }

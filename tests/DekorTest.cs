@@ -1,6 +1,5 @@
 // Jobs 28 to 37: decor, the camera, the editor frame and the prototype slingshot.
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -28,12 +27,11 @@ public class DekorTest : Sahne
     public void EloResimDegistirir()
     {
         AnaMenu();
-        var resim = Bul("Elo").GetComponent<SpriteRenderer>();
         Assert.Null(Bul("Elo2"));
-        Komut("wait 0.6");
-        Assert.Equal("Elo2", resim.sprite.name);
+        Komut("wait 0.6", "show");
+        Assert.Contains("Elo (-5.00, -2.00, 0.00) sprite Elo2", Cikti);
         Komut("wait 0.3");
-        Assert.Equal("Elo", resim.sprite.name);
+        Assert.Equal("Elo", Bul("Elo").GetComponent<SpriteRenderer>().sprite.name);
     }
 
     [Fact]
@@ -105,13 +103,10 @@ public class DekorTest : Sahne
     public void EditorCercevesi()
     {
         AnaMenu();
-        Camera.main.GetComponent<EditorKenar16x9>().OnDrawGizmos();
+        Komut("show");
         Assert.Contains("DrawWireCube: (0.00, 0.00, -10.00) (17.78, 10.00, 0.00)", Cikti);
-        Komut("load level3");
-        Bul("Puffy").GetComponent<PuffySc>().OnDrawGizmos();
+        Komut("load level3", "show");
         Assert.Contains("DrawWireCube: (0.00, 0.00, -10.00) (17.78, 13.33, 0.00)", Cikti);
-        var secili = BindingFlags.Instance | BindingFlags.NonPublic;
-        typeof(Bomba).GetMethod("OnDrawGizmosSelected", secili).Invoke(Bul("Bomba").GetComponent<Bomba>(), null);
         Assert.Contains("DrawWireSphere: (-1.50, -3.40, 0.00) 1.50", Cikti);
     }
 

@@ -161,13 +161,8 @@ public class MenuTest : Sahne
         Host.MouseMove(Ekran(3, 3));
         Host.MouseUp();
         Host.RunFrames(1);
-        Host.TouchDown(Ekran(0, 1));
-        Host.RunFrames(1);
-        Host.TouchMove(Ekran(3, 3));
-        Host.RunFrames(1);
+        Komut("swipe 0 1 3 3");
         Assert.Equal(1, Bul("continue").transform.localScale.x, 3);
-        Host.TouchUp();
-        Host.RunFrames(1);
         Assert.NotNull(Bul("PauseMenu"));
     }
 
@@ -175,12 +170,14 @@ public class MenuTest : Sahne
     [InlineData("level3", "level4")]
     [InlineData("ilkLevel", "level1")]
     [InlineData("level50", "LevelSec")]
+    [InlineData("level60", "level60")]
     public void SonrakiLevel(string seviye, string sonraki)
     {
         Oyna(seviye);
         At(3);
-        Komut("wait 1", "click 1.5 -0.75");
+        Komut("wait 1", "click 1.5 -0.75", "wait 0.1");
         Yuklu(sonraki);
+        Assert.True(Cikti.Split("not in the build list").Length <= 2);
     }
 
     [Theory]

@@ -198,6 +198,8 @@ public class SeviyeTest : Sahne
         Assert.Single(Host.Objects, g => g.name == "Nuke(Clone)");
         Assert.True(Bekle(() => Bul("Kotu").rigidbody2D.velocity.x > 10, 2));
         Assert.NotNull(Bul("Patlama"));
+        Komut("wait 0.2");
+        Assert.True(Bul("Kotu").transform.position.y > -2);
         Assert.False(Bul("Ucak").GetComponent<UcakSc>().Bombaladi);
         Komut("click 2 4.2");
         var ikinci = Host.Objects.Last(g => g.name == "Nuke(Clone)");

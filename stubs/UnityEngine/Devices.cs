@@ -38,7 +38,7 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, bool> parameters = new Dictionary<string, bool>();
+        internal readonly Dictionary<string, bool> parameters = new Dictionary<string, bool>();
         public float speed = 1;
         public void SetBool(string name, bool value) => parameters[name] = value;
         /// <summary>A trigger stays set, since no animation runs to use it up.</summary>
