@@ -187,6 +187,7 @@ public class PauseSc : MonoBehaviour {
 			Application.LoadLevel(Application.loadedLevel);
 			}
 		if (name=="ses"){
+			Kucult();
 			if (KontrolerSc.SesAcik==false){
 					SesAc ();
 				KontrolerSc.SesAcik=true; 
