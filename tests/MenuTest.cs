@@ -198,6 +198,7 @@ public class MenuTest : Sahne
         Oyna();
         Komut("key Escape", "click 1.5 -0.75");
         Assert.Equal(2, PlayerPrefs.GetInt("Sesvar"));
+        Assert.Equal(1f, Bul("ses").transform.localScale.x);
         Assert.NotNull(Bul("kapali"));
         Assert.Contains("AudioSource.Stop: muzik", Cikti);
         Komut("click 0 1");
