@@ -60,13 +60,14 @@ public class MenuXsc : MonoBehaviour {
 
         Vector3 v = Objeler["menu_alt"].transform.localScale;
         // This is the panel width in the panel sprite's pixels. For example, 2 units at 100 pixels
-        // per unit gives an x scale of 200.
-        v.x = width * uzay;
+        // per unit gives a world x scale of 200. The piece's local scale undoes the menu's scale,
+        // so it multiplies in.
+        v.x *= width * uzay;
         Objeler["menu_alt"].transform.localScale = v;
         Objeler["menu_ust"].transform.localScale = v;
 
         Vector3 h = Objeler["menu_sol"].transform.localScale;
-        h.y = height * uzay;
+        h.y *= height * uzay;
         Objeler["menu_sol"].transform.localScale = h;
         Objeler["menu_sag"].transform.localScale = h;
 

@@ -237,5 +237,8 @@ public class MenuTest : Sahne
         Assert.Equal(new Vector3(2.16f, 1.58f, 0).ToString(), Bul("menu_sagust").transform.position.ToString());
         Assert.Equal(400, Bul("menu_alt").transform.localScale.x, 2);
         Assert.Equal(300, Bul("menu_sag").transform.localScale.y, 2);
+        Komut("click 0 -1", "click 8 4.11", "wait 0.1");
+        Assert.Equal(Bul("panel").renderer.bounds.size.x, Bul("menu_alt").renderer.bounds.size.x, 2);
+        Assert.Equal(Bul("panel").renderer.bounds.size.y, Bul("menu_sag").renderer.bounds.size.y, 2);
     }
 }
