@@ -198,8 +198,8 @@ public static class Sahneler
 
         var ana = Nesne("PuffyMain", -6, -2);
         ana.AddComponent<PuffyMainSc>();
-        Nesne("topsayar", 0, 0, ana, 64);
         Nesne("KotuSay", 0, 0, ana).AddComponent<GUIText>();
+        Nesne("topsayar", 0, 0, ana, 64);
         var atma = Nesne("AtmaNoktasi", -6, -2, ana);
         foreach (var el in new[] { "Kartopu", "Eltop", "EltopD" }) Nesne(el, -6.93f, -2.07f, atma, 40);
         Nesne("Ok", -6, -2, atma, 30, 100);

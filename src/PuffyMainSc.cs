@@ -20,13 +20,14 @@ public class PuffyMainSc : MonoBehaviour {
 		foreach(Transform go in transform){
 			if (go.name=="KotuSay"){
 				SayacGo=go.gameObject;
-				SayacGo.transform.parent=null;
 				SayacGo.transform.position=new Vector3(0.05f,0.98f,0);
 			}
 			if (go.name=="topsayar"){
 				TopSayar=go.gameObject;
 			}
 		}
+		// Detached after the walk: a child that leaves during it makes the walk skip the next one.
+		SayacGo.transform.parent=null;
 		SpriteRenderer s=TopSayar.GetComponent<SpriteRenderer>();
 		Vector3 bas=Camera.main.ScreenToWorldPoint(new Vector3(0,0,5));
 		Vector3 bit=Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,Screen.height,5));

@@ -277,7 +277,8 @@ namespace UnityEngine
         public void Rotate(float x, float y, float z) => localAngle += z;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
-        /// <summary>Walks a copy of the children, so a child may leave during the walk.</summary>
-        public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
+        /// <summary>Walks the children by index, so a child that leaves during the walk shifts the next
+        /// one into its place.</summary>
+        public IEnumerator GetEnumerator() { for (int i = 0; i < children.Count; i++) yield return children[i]; }
     }
 }
