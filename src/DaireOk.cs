@@ -250,6 +250,7 @@ public class DaireOk : Pooler {
 		{
             OyunBitti = true;
 			GameObject.Find("Kontroller").GetComponent<KontrolerSc>().OyunuKaybetti();
+			return;
 		}
 		foreach(GameObject KaR in KotuCocuk)
 		{
