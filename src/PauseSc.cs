@@ -196,7 +196,7 @@ public class PauseSc : MonoBehaviour {
 				PlayerPrefs.Save();
 				}else{
 				SesKapat ();
-				SesAktifGo.SetActive(true);
+				SesKapaliGo.SetActive(true);
 					KontrolerSc.SesAcik=false;
 				PlayerPrefs.SetInt("Sesvar",2);
 				PlayerPrefs.Save();
