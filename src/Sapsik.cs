@@ -27,9 +27,9 @@ void Start () {
 			grounded = Physics2D.Linecast(transform.position,groundCheck.transform.position, 1 << LayerMask.NameToLayer("zemin"));
 		
 			if (grounded){
-			// Jumps only when at rest vertically. The animation starts now and the velocity is
-			// applied 0.2 seconds later.
-			if (rigidbody2D.velocity.y==0){
+			// Jumps only when at rest vertically and no jump is waiting. The animation starts now
+			// and the velocity is applied 0.2 seconds later.
+			if (rigidbody2D.velocity.y==0 && !IsInvoking("Ziplama")){
 					anim.SetTrigger("sapsizip");
 					Invoke("Ziplama",0.2f);
 				}	

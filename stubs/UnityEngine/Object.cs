@@ -191,6 +191,7 @@ namespace UnityEngine
         /// <summary>Calls the method by name after the delay, in scaled time.</summary>
         public void Invoke(string methodName, float time) => Host.invokes.Add(new Host.Call(this, methodName, Time.time + time, 0));
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Host.invokes.Add(new Host.Call(this, methodName, Time.time + time, repeatRate));
+        public bool IsInvoking(string methodName) => Host.invokes.Exists(c => c.target == this && c.method == methodName);
         public void CancelInvoke(string methodName) => Host.invokes.RemoveAll(c => c.target == this && c.method == methodName);
         public void StartCoroutine(IEnumerator routine) => Host.Resume(new Host.Routine(this, routine));
     }
