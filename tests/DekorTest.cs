@@ -1,4 +1,4 @@
-// Jobs 28 to 37: decor, the camera, the editor frame and the prototype slingshot.
+// Decor, the camera, the editor frame and the prototype slingshot.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 1 to 8 and 23 to 27: menus, story, level select, and a level's opening, pause and layout.
+// Menus, story, level select, and a level's opening, pause and layout.
 using System.Linq;
 using UnityEngine;
 using Xunit;

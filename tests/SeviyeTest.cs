@@ -1,4 +1,4 @@
-// Jobs 9 to 22: play inside a level.
+// Play inside a level.
 using System.Linq;
 using UnityEngine;
 using Xunit;
