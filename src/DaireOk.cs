@@ -423,37 +423,35 @@ public class DaireOk : Pooler {
 	void KenarDeadEnds()
 	{
 		// World corners of the screen at depth 5; walls are placed relative to them.
-		Vector3 minus1 = Camera.main.ScreenToWorldPoint(new Vector3(0,0,5));
-		Vector3 max1 = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 5));
-		float ortalama = max1.x - minus1.x ;
+		Vector3 solAlt = Camera.main.ScreenToWorldPoint(new Vector3(0,0,5));
+		Vector3 sagUst = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 5));
+		float genislik = sagUst.x - solAlt.x ;
 		Vector3 pos = Camera.main.transform.position;
 		
 		
-		GameObject sagAlt = new GameObject();
-		sagAlt.transform.position = pos;
-		sagAlt.AddComponent<BoxCollider2D>().isTrigger = true;
-		sagAlt.AddComponent<DeadEnd>();
-		GameObject solAlt  = (GameObject)GameObject.Instantiate(sagAlt);
-		GameObject ustOrta  = (GameObject)GameObject.Instantiate(sagAlt);
-		GameObject altOrta  = (GameObject)GameObject.Instantiate(sagAlt);
-		// Names are swapped against the variables: sagAlt sits on the left and solAlt on the
-		// right.
-		sagAlt.name = "DuvarSol";
-		solAlt.name = "DuvarSag";
-		altOrta.name = "DuvarAlt";
-		ustOrta.name = "DuvarUst";
+		GameObject duvarSol = new GameObject();
+		duvarSol.transform.position = pos;
+		duvarSol.AddComponent<BoxCollider2D>().isTrigger = true;
+		duvarSol.AddComponent<DeadEnd>();
+		GameObject duvarSag  = (GameObject)GameObject.Instantiate(duvarSol);
+		GameObject duvarUst  = (GameObject)GameObject.Instantiate(duvarSol);
+		GameObject duvarAlt  = (GameObject)GameObject.Instantiate(duvarSol);
+		duvarSol.name = "DuvarSol";
+		duvarSag.name = "DuvarSag";
+		duvarAlt.name = "DuvarAlt";
+		duvarUst.name = "DuvarUst";
 		
-		sagAlt.transform.localScale = new Vector3(1, 32, 1);
-		solAlt.transform.localScale = new Vector3(1, 32, 1);
-		sagAlt.transform.position = new Vector3(minus1.x - 6, pos.y + 9, 5);
-		solAlt.transform.position = new Vector3(max1.x + 6, pos.y + 9, 5);
+		duvarSol.transform.localScale = new Vector3(1, 32, 1);
+		duvarSag.transform.localScale = new Vector3(1, 32, 1);
+		duvarSol.transform.position = new Vector3(solAlt.x - 6, pos.y + 9, 5);
+		duvarSag.transform.position = new Vector3(sagUst.x + 6, pos.y + 9, 5);
 		
-		altOrta.transform.localScale = new Vector3(ortalama + 25, 1, 1);
-		ustOrta.transform.localScale = new Vector3(ortalama + 25, 1, 1);
-		ustOrta.transform.position = new Vector3(pos.x, max1.y + 19, 5);
-		altOrta.transform.position = new Vector3(pos.x, minus1.y - 2, 5);
+		duvarAlt.transform.localScale = new Vector3(genislik + 25, 1, 1);
+		duvarUst.transform.localScale = new Vector3(genislik + 25, 1, 1);
+		duvarUst.transform.position = new Vector3(pos.x, sagUst.y + 19, 5);
+		duvarAlt.transform.position = new Vector3(pos.x, solAlt.y - 2, 5);
 		// The top wall alone is solid, so balls bounce off it instead of being removed.
-		ustOrta.GetComponent<BoxCollider2D>().isTrigger = false;
+		duvarUst.GetComponent<BoxCollider2D>().isTrigger = false;
 	}
 	
 }
