@@ -132,9 +132,9 @@ public class DaireOk : Pooler {
 		if(olcek<0.5f) olcek=0.5f;
 		if (olcek>1.5f) olcek = 1.5f;
 		Ok.transform.localScale = new Vector3(olcek,olcek,olcek);
-		Vector3 gob = Eltop.transform.localPosition.normalized;
+		Vector3 yon = Eltop.transform.localPosition.normalized;
 		// Get direction
-		float directionAngle = Mathf.Atan2(gob.y,  gob.x) * Mathf.Rad2Deg + 90;
+		float directionAngle = Mathf.Atan2(yon.y,  yon.x) * Mathf.Rad2Deg + 90;
 		
 		// Set the rotation solely in the Z direction
 		
@@ -206,37 +206,37 @@ public class DaireOk : Pooler {
 		{
 			return;
 		}
-		Vector2 HaraH;
-		HaraH = Vector2.zero;
+		Vector2 Hiz;
+		Hiz = Vector2.zero;
 		
 		GameObject[] KotuCocuk = GameObject.FindGameObjectsWithTag("Kotu");
-		GameObject[] Haraketli = GameObject.FindGameObjectsWithTag("Hareketli");
+		GameObject[] Hareketli = GameObject.FindGameObjectsWithTag("Hareketli");
 		GameObject[] Kartop = GameObject.FindGameObjectsWithTag("KartopAktif");
 		GameObject[] KartopT = GameObject.FindGameObjectsWithTag("temp");
-		foreach(GameObject KaR in Kartop)
+		foreach(GameObject Go in Kartop)
 		{
-			HaraH = KaR.GetComponent<Rigidbody2D>().velocity;
-			if(HaraH.magnitude > 0.01f)
+			Hiz = Go.GetComponent<Rigidbody2D>().velocity;
+			if(Hiz.magnitude > 0.01f)
 			{	
 				KotuTekrarSay =0;
 				Invoke("oyunuKaybettiMi",1);
 				return;
 			}
 		}
-		foreach(GameObject KaR in KartopT)
+		foreach(GameObject Go in KartopT)
 		{
-			HaraH = KaR.GetComponent<Rigidbody2D>().velocity;
-			if(HaraH.magnitude > 0.01f)
+			Hiz = Go.GetComponent<Rigidbody2D>().velocity;
+			if(Hiz.magnitude > 0.01f)
 			{	
 				KotuTekrarSay =0;
 				Invoke("oyunuKaybettiMi",1);
 				return;
 			}
 		}
-		foreach(GameObject KaR in Haraketli)
+		foreach(GameObject Go in Hareketli)
 		{
-			HaraH = KaR.GetComponent<Rigidbody2D>().velocity;
-			if(HaraH.magnitude > 0.02f)
+			Hiz = Go.GetComponent<Rigidbody2D>().velocity;
+			if(Hiz.magnitude > 0.02f)
 			{	
 				KotuTekrarSay =0;
 				Invoke("oyunuKaybettiMi",1);
@@ -252,10 +252,10 @@ public class DaireOk : Pooler {
 			GameObject.Find("Kontroller").GetComponent<KontrolerSc>().OyunuKaybetti();
 			return;
 		}
-		foreach(GameObject KaR in KotuCocuk)
+		foreach(GameObject Go in KotuCocuk)
 		{
-			HaraH = KaR.GetComponent<Rigidbody2D>().velocity;
-			if(HaraH.magnitude > 0.01f)
+			Hiz = Go.GetComponent<Rigidbody2D>().velocity;
+			if(Hiz.magnitude > 0.01f)
 			{	
 				KotuTekrarSay++;
 				Invoke("oyunuKaybettiMi",1);
@@ -361,21 +361,21 @@ public class DaireOk : Pooler {
 		if(KontrolerSc.GamePaused) return;
 		if(Input.touchCount>0)
 		{
-			Vector3 Mousee = Camera.main.ScreenToWorldPoint( Input.GetTouch(0).position ) ;
-			Mousee.z = 0;
+			Vector3 ParmakYeri = Camera.main.ScreenToWorldPoint( Input.GetTouch(0).position ) ;
+			ParmakYeri.z = 0;
 			if(Input.GetTouch(0).phase == TouchPhase.Began)
 			{
-				float Limit = Vector3.Distance( Mousee , transform.position);
+				float Limit = Vector3.Distance( ParmakYeri , transform.position);
 				// A touch or click starts aiming only within 2.5 units of the launcher.
 				if( Limit < 2.5)
 				{
 					Basladi= true;
-					ParmakDown(Mousee);
+					ParmakDown(ParmakYeri);
 				}
 			}
 			if(Basladi)
 			{
-				ParmakDrag(Mousee);
+				ParmakDrag(ParmakYeri);
 				DrawLine(transform.position ,Eltop.transform.position);
 			}			
 			
@@ -385,29 +385,28 @@ public class DaireOk : Pooler {
 				if (Input.GetTouch(0).phase == TouchPhase.Ended)
 				{
 					CizgiGo.SetActive(false);
-					ParmakUp(Mousee);
+					ParmakUp(ParmakYeri);
 					Basladi = false;
 				}
 			}
 		}
 		else
 		{
-			Vector2 MousePos = (Vector2) Input.mousePosition ;
-			Vector3 Mousee = Camera.main.ScreenToWorldPoint( MousePos ) ;
-			Mousee.z = 0;
+			Vector3 ParmakYeri = Camera.main.ScreenToWorldPoint( Input.mousePosition ) ;
+			ParmakYeri.z = 0;
 			if(Input.GetMouseButtonDown(0))
 			{
 				
-				float Limit = Vector3.Distance( Mousee , transform.position);
+				float Limit = Vector3.Distance( ParmakYeri , transform.position);
 				if( Limit < 2.5)
 				{
 					Basladi= true;
-					ParmakDown(Mousee);
+					ParmakDown(ParmakYeri);
 				}
 			}
 			if(Basladi)
 			{
-				ParmakDrag(Mousee);
+				ParmakDrag(ParmakYeri);
 				DrawLine(transform.position ,Eltop.transform.position);
 			}
 			
