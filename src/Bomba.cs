@@ -26,9 +26,9 @@ public class Bomba : MonoBehaviour {
 	}
 	void OnTriggerEnter2D(Collider2D kim) 
 	{
-		int LaOls = kim.gameObject.layer;
+		int Katman = kim.gameObject.layer;
 		// Only bodies on layers 12, 8 or 11 can set the bomb off; other layers pass through.
-		if(LaOls==12||LaOls==8||LaOls==11)
+		if(Katman==12||Katman==8||Katman==11)
 		{
 			if( !patladi ) 
 			{
@@ -37,10 +37,10 @@ public class Bomba : MonoBehaviour {
 				if(rb==null) return;
 				Carpma = rb.velocity;
 				if(Carpma==Vector2.zero) return;
-				float Katplayi = Carpma.magnitude;
+				float Hiz = Carpma.magnitude;
 				// A hit slower than PatlamaKuvveti is ignored, so gentle contact does not detonate
 				// it.
-				if(Katplayi<PatlamaKuvveti) return;
+				if(Hiz<PatlamaKuvveti) return;
 				
 				// Set before anything else so a second trigger in the same frame cannot explode it
 				// twice.
@@ -51,17 +51,17 @@ public class Bomba : MonoBehaviour {
 				// Layer 11 can trigger the blast but is not in this mask, so it is never pushed by
 				// it.
 				LMask = (1<<12) | (1<<8) ;
-				Vector2 Diren;
+				Vector2 Yon;
 				
 				Collider2D[] colliders = Physics2D.OverlapCircleAll(transform.position, DaireCapi, LMask );
 				foreach (Collider2D hit in colliders) { 
 					Rigidbody2D hitRb = hit.gameObject.GetComponent<Rigidbody2D>(); 
 					if( hitRb != null ){ 
-						Diren.x = hit.gameObject.transform.position.x - transform.position.x;
+						Yon.x = hit.gameObject.transform.position.x - transform.position.x;
 						// The 0.3 upward bias lifts bodies even when they sit level with the bomb.
-						Diren.y = hit.gameObject.transform.position.y - transform.position.y + 0.3f;
-						Diren.Normalize();
-						hitRb.velocity = Diren * HIZ; 
+						Yon.y = hit.gameObject.transform.position.y - transform.position.y + 0.3f;
+						Yon.Normalize();
+						hitRb.velocity = Yon * HIZ; 
 						hitRb.AddTorque(HIZ*3);
 
 					} 

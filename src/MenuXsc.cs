@@ -30,8 +30,8 @@ public class MenuXsc : MonoBehaviour {
         }
         // One above the pieces, so the panel draws over them where they overlap.
         GetComponent<SpriteRenderer>().sortingOrder = Yukseklik + 1;
-        Sprite ozay = GetComponent<SpriteRenderer>().sprite;
-        float uzay = ozay.rect.width / ozay.bounds.size.x; // how many pixels per unit
+        Sprite panelSprite = GetComponent<SpriteRenderer>().sprite;
+        float pixelsPerUnit = panelSprite.rect.width / panelSprite.bounds.size.x; // how many pixels per unit
 
         float width = renderer.bounds.extents.x * 2;
         float height = renderer.bounds.extents.y * 2;
@@ -62,12 +62,12 @@ public class MenuXsc : MonoBehaviour {
         // This is the panel width in the panel sprite's pixels. For example, 2 units at 100 pixels
         // per unit gives a world x scale of 200. The piece's local scale undoes the menu's scale,
         // so it multiplies in.
-        v.x *= width * uzay;
+        v.x *= width * pixelsPerUnit;
         Objeler["menu_alt"].transform.localScale = v;
         Objeler["menu_ust"].transform.localScale = v;
 
         Vector3 h = Objeler["menu_sol"].transform.localScale;
-        h.y *= height * uzay;
+        h.y *= height * pixelsPerUnit;
         Objeler["menu_sol"].transform.localScale = h;
         Objeler["menu_sag"].transform.localScale = h;
 
@@ -94,12 +94,11 @@ public class MenuXsc : MonoBehaviour {
         var x = world_screen_width / width_sprite;
         var y = world_screen_height / height_sprite;
 
-        Vector3 yoksa = new Vector3(x, y, 1f);
-        transform.localScale = yoksa;
+        transform.localScale = new Vector3(x, y, 1f);
 
         // Centres the sprite on the camera, keeping z at 1.
-        Vector3 buda = Camera.main.transform.position;
-        buda.z = 1f;
-        transform.position = buda;
+        Vector3 merkez = Camera.main.transform.position;
+        merkez.z = 1f;
+        transform.position = merkez;
     }
 }
