@@ -57,13 +57,12 @@ public class PuffyMainSc : MonoBehaviour {
 			levelSay.guiText.text=levelismi;
 		}
 		//text boyutlarini artir
-		float wd=Screen.width/50;
-		int xx=(int)wd;
-		if (xx<15){
-			xx=15;
+		int fontBoyu=Screen.width/50;
+		if (fontBoyu<15){
+			fontBoyu=15;
 		}
-		SayacGo.guiText.fontSize=xx;
-		levelSay.guiText.fontSize=xx;
+		SayacGo.guiText.fontSize=fontBoyu;
+		levelSay.guiText.fontSize=fontBoyu;
 	}
 
 	/// <summary>
@@ -75,8 +74,7 @@ public class PuffyMainSc : MonoBehaviour {
 		if (TopSayisi>=0){
 			SayacGo.guiText.text=TopSayisi.ToString();
 		}
-		int yol=TopSayisi+1;
-		return yol;
+		return TopSayisi+1;
 	}
 	public void KotuAzalt(){
 		OluKotu++;
@@ -84,8 +82,8 @@ public class PuffyMainSc : MonoBehaviour {
 		// OyunuKazandi runs now and again 2 seconds later through NextLevel.
 		if (Kotusay==OluKotu){
 			StartCoroutine(NextLevel(2.0f));
-			GameObject pufff=GameObject.Find("Puffy");
-			pufff.GetComponent<PuffySc>().LevelKazandi();
+			GameObject puffy=GameObject.Find("Puffy");
+			puffy.GetComponent<PuffySc>().LevelKazandi();
 			GameObject atmanok=GameObject.Find("AtmaNoktasi");
 			atmanok.GetComponent<DaireOk>().OyunBitti=true;
 			atmanok.GetComponent<DaireOk>().ToplariGizle();
