@@ -7,10 +7,9 @@ void Awake(){
 			// Integer Range excludes 10, so scale runs from 0.2 to 1.0 in 0.1 steps and rotation
 			// from 0 to 179 degrees.
 			float buyut=Random.Range(1,10)*0.1f+0.1f;
-				go.gameObject.transform.localScale=new Vector3(buyut,buyut,buyut);
+				go.localScale=new Vector3(buyut,buyut,buyut);
 			float rotasyonsz=Random.Range(0,180);
-			GameObject yld=go.gameObject;
-yld.transform.Rotate(0,0,rotasyonsz);
+			go.Rotate(0,0,rotasyonsz);
 			}
 		}
 	}
