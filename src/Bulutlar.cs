@@ -22,17 +22,17 @@ public class Bulutlar : MonoBehaviour {
 	
 	void FixedUpdate()
 	{
-		SpriteRenderer RR;
+		SpriteRenderer SR;
 		Vector3 POS;
 		foreach(GameObject T in Buluts)
 		{
-			RR = T.GetComponent<SpriteRenderer>();
+			SR = T.GetComponent<SpriteRenderer>();
 			POS = T.transform.position;
 			POS.x -=0.005f;
 			T.transform.position = POS ;
 			// A cloud counts as gone once its right edge passes the left marker, i.e. its centre
 			// is half a sprite width beyond it.
-			if(T.transform.position.x  < SolKenar.x  - RR.sprite.bounds.size.x*0.5f)
+			if(T.transform.position.x  < SolKenar.x  - SR.sprite.bounds.size.x*0.5f)
 			{
 				// It respawns at the right marker's x with a random height between the lower and
 				// upper right markers.

@@ -4,7 +4,7 @@ public class EloSc : MonoBehaviour {
 
 	Sprite Sprit;
 	Sprite Sprit2;
-	GameObject Chl;
+	GameObject Elo2;
 	bool Ustte;
 	
 	void Start () {
@@ -13,11 +13,11 @@ public class EloSc : MonoBehaviour {
 		{
 			if(T.name == "Elo2")
 			{
-				Chl = T.gameObject;
+				Elo2 = T.gameObject;
 				Sprit2 = T.GetComponent<SpriteRenderer>().sprite;
 				// The child sprite is only used as a source for swapping, so the child stays
 				// hidden.
-				Chl.SetActive(false);
+				Elo2.SetActive(false);
 			}
 		}
 		

@@ -115,11 +115,11 @@ public class KontrolerSc : MonoBehaviour {
 		if(SesAcik){
 			audio.Play();
 		}
-		string name=Application.loadedLevelName;
-		if(name.Contains("level")){
-			name=name.Replace("level", string.Empty);
+		string levelismi=Application.loadedLevelName;
+		if(levelismi.Contains("level")){
+			levelismi=levelismi.Replace("level", string.Empty);
 			// "level12" becomes 12. int.Parse throws if the rest of the name is not a number.
-			int kacinciLevel=int.Parse(name);
+			int kacinciLevel=int.Parse(levelismi);
 			PlayerPrefs.SetInt("KaldigimLevel",kacinciLevel);
 		}
 		foreach ( Transform child in transform ){

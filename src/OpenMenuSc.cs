@@ -34,7 +34,7 @@ public Sprite[] Sayilar;
 		levelismi=levelismi.Replace("level",string.Empty);
 		char[] rakamlar=levelismi.ToCharArray();
 		string rakam=rakamlar[0].ToString();
-		int levelounu=int.Parse(levelismi);
+		int sayi=int.Parse(levelismi);
 		int harfsayi=int.Parse(rakam);
 		GameObject go,go2=null,go3=null;
 		//sayinin bir basamaklimi
@@ -44,7 +44,7 @@ public Sprite[] Sayilar;
 		go.transform.localPosition=LeveladPos;
 		go.name="t_"+rakam;
 		YukariCek (go);
-		if (levelounu>9){
+		if (sayi>9){
 			//sayi iki basamakli
 			rakam=rakamlar[1].ToString();
 			harfsayi=int.Parse(rakam);
@@ -53,7 +53,7 @@ public Sprite[] Sayilar;
 			go2.transform.parent = transform;
 			go2.name = "t_"+ rakam;
 			YukariCek (go2);
-			if (levelounu>99){
+			if (sayi>99){
 				//sayi 3 basamakli
 				rakam=rakamlar[2].ToString();
 				harfsayi=int.Parse(rakam);

@@ -54,11 +54,11 @@ public class PauseSc : MonoBehaviour {
 		// Mouse path, used only while there are no touches. Press and release each act only over
 		// the collider.
 		if (Input.touchCount<1){//mouse olayi
-				Vector3 dal=Camera.main.ScreenToWorldPoint(Input.mousePosition);
-				if (Input.GetMouseButtonDown(0) && collider2D.OverlapPoint(new Vector2( dal.x,dal.y))){
+				Vector3 fareYeri=Camera.main.ScreenToWorldPoint(Input.mousePosition);
+				if (Input.GetMouseButtonDown(0) && collider2D.OverlapPoint(new Vector2( fareYeri.x,fareYeri.y))){
 					Basladi();
 				} 
-				if (Input.GetMouseButtonUp(0) && collider2D.OverlapPoint(new Vector2( dal.x,dal.y))){
+				if (Input.GetMouseButtonUp(0) && collider2D.OverlapPoint(new Vector2( fareYeri.x,fareYeri.y))){
 					DokunmaBitti();
 				} 
 			}else{//dokunmatik olayi

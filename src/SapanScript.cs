@@ -31,10 +31,10 @@ public class SapanScript : MonoBehaviour {
 /// at depth 5. BoxCollider2D defaults to size 1, so the scale sets the size.
 /// </summary>
 void KenarDuvarlar(){
-		Vector3 leftmaxXY,rigtmaxXY;
+		Vector3 leftmaxXY,rightmaxXY;
 			leftmaxXY=Camera.main.ScreenToWorldPoint(new Vector3(0,0,5));
-			rigtmaxXY=Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,Screen.height,5));
-			float duvaruzunlugu=rigtmaxXY.y-leftmaxXY.y;
+			rightmaxXY=Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,Screen.height,5));
+			float duvaruzunlugu=rightmaxXY.y-leftmaxXY.y;
 			Vector3 duvarpoz=Camera.main.transform.position;
 			GameObject duvar=new GameObject();
 			duvar.AddComponent<BoxCollider2D>();
@@ -45,7 +45,7 @@ void KenarDuvarlar(){
 			duvar.transform.localScale=new Vector3(0.3f,duvaruzunlugu,1);
 			duvar2.transform.localScale =new Vector3(0.3f,duvaruzunlugu,1);
 			duvar.transform.position=new Vector3(leftmaxXY.x,duvarpoz.y,5f);
-			duvar2.transform.position=new Vector3(rigtmaxXY.x,duvarpoz.y,5f);
+			duvar2.transform.position=new Vector3(rightmaxXY.x,duvarpoz.y,5f);
 			duvar.name="DuvarSol";duvar2.name="DuvarSag";
 	}
 }
