@@ -169,34 +169,34 @@ public class KontrolerSc : MonoBehaviour {
 	/// top-right corner.
 	/// </summary>
 	void Oranla(){
-		float desiredHalfWidth = 10;	
+		float buttonsAcross = 10;	
 		Vector3 topLeft= Camera.main.ScreenToWorldPoint(new Vector3(0,Camera.main.pixelHeight,0));
 	
 		Vector3 topRight = Camera.main.ScreenToWorldPoint (new Vector3 (Camera.main.pixelWidth, Camera.main.pixelHeight, 0));
 		
 		float screenWidth=Screen.width;
 		if(screenWidth<400){
-			desiredHalfWidth = 6;
+			buttonsAcross = 6;
 		}else if(screenWidth<700){
-			desiredHalfWidth = 8;
+			buttonsAcross = 8;
 
 		}
 		float worldScreenWidth = topRight.x - topLeft.x;
 		
-		float desiredUnitsPerPixel = worldScreenWidth / desiredHalfWidth;
+		float buttonSize = worldScreenWidth / buttonsAcross;
 	
 		Vector3 screenTopLeft = topLeft;
-			screenTopLeft.x += (desiredUnitsPerPixel*0.5f);
-			screenTopLeft.y -=(desiredUnitsPerPixel*0.5f);
+			screenTopLeft.x += (buttonSize*0.5f);
+			screenTopLeft.y -=(buttonSize*0.5f);
 			screenTopLeft.z = 0;
 	
 	
 		Vector3 screenTopRight= topRight;
-			screenTopRight.x -=(desiredUnitsPerPixel*0.5f);
-			screenTopRight.y -=(desiredUnitsPerPixel*0.5f);
+			screenTopRight.x -=(buttonSize*0.5f);
+			screenTopRight.y -=(buttonSize*0.5f);
 			screenTopRight.z = 0;
 		
-		Vector3 newScale = new Vector3 (desiredUnitsPerPixel, desiredUnitsPerPixel, 1f);
+		Vector3 newScale = new Vector3 (buttonSize, buttonSize, 1f);
 		newScale.x *=0.48f;
 		newScale.y *=0.48f;
 		newScale.z = 1;
