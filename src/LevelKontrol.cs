@@ -20,7 +20,6 @@ public class LevelKontrol : MonoBehaviour {
 		float x2=-7.7f;
 
 		int say = 1;
-		string buSayi;
 		for(say=1;say<=ToplamLevel;say++){
 
 			
@@ -33,9 +32,8 @@ public class LevelKontrol : MonoBehaviour {
 			{
 				pos.y=y1;
 			}
-			buSayi = say.ToString();
 			go=Instantiate(asset,pos,Quaternion.identity) as GameObject;
-			go.name="level_"+buSayi;
+			go.name="level_"+say;
 			go.SetActive(true);
 		 
 			// x is set after the clone, so it applies to the next level. Each odd/even pair after
